@@ -139,9 +139,8 @@ public partial class Admin_UserControls_Paging : System.Web.UI.UserControl
     #region 设置按钮状态
     public void SetBtnPagingState()
     {
-        // Exactly one page disables all navigation; zero pages falls through to the other
-        // branches.
-        if (SumPageNum == 1) 
+        // One page, or none when no rows match, disables all navigation.
+        if (SumPageNum <= 1) 
         {
             btnFirstPage.Enabled = false;
             btnPrePage.Enabled = false;
@@ -276,21 +275,21 @@ public partial class Admin_UserControls_Paging : System.Web.UI.UserControl
     protected void btnPages_Click(object sender, EventArgs e)
     {
         string n = txtpages.Value.Trim();
-        if (n != "")
+        int page;
+        // Empty or non-numeric text, or no subscriber, leaves the page where it is.
+        if (n != "" && EventGetClick != null && int.TryParse(n, out page))
         {
-            // Input is clamped to 1..SumPageNum; non-numeric text throws on int.Parse.
-            if (EventGetClick != null && int.Parse(n) >= this.SumPageNum)
+            // Input is clamped to 1..SumPageNum.
+            if (EventGetClick != null && page >= this.SumPageNum)
             {
                 this.HFcurrentPageNum.Value = this.SumPageNum.ToString();
             }
-            else if (this.EventGetClick != null && int.Parse(n) <= 0)
+            else if (this.EventGetClick != null && page <= 0)
             {
                 this.HFcurrentPageNum.Value = "1";
             }
             else
             {
-                // This branch is also reached when EventGetClick is null, and the call below it
-                // then throws.
                 this.HFcurrentPageNum.Value = n;
             }
             this.EventGetClick(this, e);

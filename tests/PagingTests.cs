@@ -51,6 +51,7 @@ public class PagingTests
         page = page.Click("btnNaxtPage");
         AssertPage(page.Click("btnPages", "pager$txtpages=0"), "第1/3页", 2, 4, 6, 8, 10);
         AssertPage(page.Click("btnPages", "pager$txtpages="), "第2/3页", 12, 1, 3, 5, 7);
+        AssertPage(page.Click("btnPages", "pager$txtpages=abc"), "第2/3页", 12, 1, 3, 5, 7);
     }
 
     [Fact]

@@ -280,11 +280,11 @@ public partial class Admin_UserControls_Paging : System.Web.UI.UserControl
         if (n != "" && EventGetClick != null && int.TryParse(n, out page))
         {
             // Input is clamped to 1..SumPageNum.
-            if (EventGetClick != null && page >= this.SumPageNum)
+            if (page >= this.SumPageNum)
             {
                 this.HFcurrentPageNum.Value = this.SumPageNum.ToString();
             }
-            else if (this.EventGetClick != null && page <= 0)
+            else if (page <= 0)
             {
                 this.HFcurrentPageNum.Value = "1";
             }
